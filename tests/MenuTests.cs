@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -101,5 +102,24 @@ public class MenuTests {
 			Host.Click("upgrade");
 		}
 		Assert.Equal(new[] { "Ridiculous", "Cost to Upgrade: N/A", "Current Gold: 0", "Continue" }, Play.Texts()[5..]);
+	}
+
+	[Fact]
+	public void CameraLetterboxesNarrowScreensAndPillarboxesWideOnes() {
+		try {
+			Screen.width = 1024;
+			Screen.height = 768;
+			Play.Start("startMenu");
+			var rect = Camera.mainCamera.rect;
+			Assert.Equal((0, 0.125, 1, 0.75), (rect.x, Math.Round(rect.y, 3), rect.width, Math.Round(rect.height, 3)));
+			Screen.width = 1920;
+			Screen.height = 720;
+			Play.Start("startMenu");
+			rect = Camera.mainCamera.rect;
+			Assert.Equal((0.167, 0, 0.667, 1), (Math.Round(rect.x, 3), rect.y, Math.Round(rect.width, 3), rect.height));
+		} finally {
+			Screen.width = 1280;
+			Screen.height = 720;
+		}
 	}
 }
