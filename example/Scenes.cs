@@ -8,6 +8,7 @@ public static class Scenes {
 		Application.levels["StartScreen"] = StartScreen;
 		Application.levels["startMenu"] = StartMenu;
 		Application.levels["Level1"] = () => Level("Level 1", 10, 10, "Level2", true);
+		Application.levels["Level2"] = () => Boss(Level("Level 2", 30, 30, "startMenu", false));
 	}
 
 	// An object at a screen point of the given camera, or of the main camera at (640, 360).
@@ -203,9 +204,29 @@ public static class Scenes {
 		enemy.health = 5;
 		enemy.experience = 10;
 		enemy.enemyID = id;
-		enemy.deathParticles = new GameObject("deathParticles");
-		enemy.deathParticles.transform.parent = g.transform;
-		enemy.deathParticles.AddComponent<ParticleEmitter>();
+		enemy.deathParticles = Emitter("deathParticles", g);
+	}
+
+	static GameObject Emitter(string name, GameObject parent) {
+		var g = new GameObject(name);
+		g.transform.position = parent.transform.position;
+		g.transform.parent = parent.transform;
+		g.AddComponent<ParticleEmitter>();
+		return g;
+	}
+
+	// The boss stands to the hero's right, hidden with the flash and the god ray until its turn; the
+	// win panel's camera is active beneath the main camera until the boss raises it.
+	static void Boss(GameScript game) {
+		var boss = new GameObject("jefferson").AddComponent<jeffersonScript>();
+		boss.whiteFlash = At("whiteFlash", 640, 360);
+		boss.thomas = Text("thomas", 1000, 300, "Boss").gameObject;
+		boss.thomas.AddComponent<Sprite>();
+		boss.godRay = At("godRay", 860, 500);
+		foreach (var g in new[] { boss.whiteFlash, boss.thomas, boss.godRay }) g.transform.localScale = new Vector3(0, 0, 0);
+		boss.thomasdeath = Emitter("thomasdeath", boss.thomas);
+		boss.charliedeath = Emitter("charliedeath", game.charlie);
+		boss.winCam = Panel("winCam", 12640, -1, "winContinue", "You Win!", null);
 	}
 
 	static GameObject Ticker(string name) {

@@ -17,9 +17,11 @@ static class Play {
 	}
 
 	// A saved game just started, the tutorial seen, plus the given changes.
-	public static void Level(params (string key, int value)[] save) {
+	public static void Level(params (string key, int value)[] save) { LevelIn("Level1", save); }
+
+	public static void LevelIn(string scene, params (string key, int value)[] save) {
 		(string, int)[] game = { ("Saved", 1), ("Tutorials", 1), ("Difficulty", 1), ("Level", 1), ("TigerBlood", 1), ("Adonis", 1), ("Inventory", 1), ("Defense", 1), ("Machete", 1) };
-		Start("Level1", game.Concat(save).ToArray());
+		Start(scene, game.Concat(save).ToArray());
 	}
 
 	public static GameScript Game { get { return Camera.mainCamera.GetComponent<GameScript>(); } }
