@@ -92,7 +92,6 @@ public static class Scenes {
 		var store = cam.AddComponent<macheteScript>();
 		store.onMenu = onMenu;
 		store.upgradeCam = upgradeCam;
-		store.myCam = cam.camera;
 		store.rating = Text("rating", 800, 600, "", cam);
 		store.upgradeCost = Text("upgradeCost", 800, 550, "", cam);
 		store.curGold = Text("curGold", 800, 500, "", cam);

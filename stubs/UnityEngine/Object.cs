@@ -40,9 +40,9 @@ namespace UnityEngine {
 			return copy;
 		}
 
-		// The active objects of a type, as components or GameObjects.
+		// The components of a type on active objects.
 		public static Object[] FindObjectsOfType(System.Type type) {
-			return GameObject.scene.Where(g => g.live).SelectMany(g => g.components.Cast<Object>().Prepend(g)).Where(type.IsInstanceOfType).ToArray();
+			return GameObject.scene.Where(g => g.live).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
 		}
 	}
 

@@ -13,15 +13,16 @@ namespace UnityEngine {
 			get { return GameObject.scene.Where(g => g.tag == "MainCamera" && g.live).Select(g => g.camera).FirstOrDefault(c => c != null); }
 		}
 
-		// Orthographic: one screen pixel is one world unit, the camera at the screen's centre.
+		// Orthographic: one screen pixel is one world unit, the camera at the screen's centre, the ray
+		// along +z.
 		public Ray ScreenPointToRay(Vector3 point) {
 			var p = transform.position;
-			return new Ray { origin = new Vector3(p.x + point.x - Screen.width / 2f, p.y + point.y - Screen.height / 2f, p.z), direction = new Vector3(0, 0, 1) };
+			return new Ray { origin = new Vector3(p.x + point.x - Screen.width / 2f, p.y + point.y - Screen.height / 2f, p.z) };
 		}
 	}
 
 	public struct Ray {
-		public Vector3 origin, direction;
+		public Vector3 origin;
 	}
 
 	public struct RaycastHit {

@@ -43,8 +43,7 @@ namespace UnityEngine {
 
 	public static class Random {
 		static System.Random random = new System.Random();
-		static int current;
-		public static int seed { get { return current; } set { current = value; random = new System.Random(value); } }
+		public static int seed { set { random = new System.Random(value); } }
 		public static int Range(int min, int max) { return random.Next(min, max); }
 		public static float Range(float min, float max) { return min + (max - min) * random.Next(0x1000001) / 0x1000000; }
 	}
