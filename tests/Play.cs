@@ -50,6 +50,4 @@ static class Play {
 	}
 
 	public static string[] Texts() { return Host.Line().Split(": ", 2)[1].Split(" | "); }
-
-	public static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
 }
