@@ -37,7 +37,8 @@ public static class Host {
 	}
 
 	// The mouse goes down in one frame and up in the next, over the object as the camera with the
-	// highest depth whose view holds it shows it.
+	// highest depth whose view holds it shows it; a third frame runs what the click led to (a panel's
+	// Start, a redraw).
 	public static bool Click(string name) {
 		var target = GameObject.Find(name);
 		var cam = target == null ? null : Cameras().FirstOrDefault(c => InView(c, target.transform.position));
@@ -47,6 +48,7 @@ public static class Host {
 		Input.mouseDown = true;
 		Application.RunFrame(Frame);
 		Input.mouseUp = true;
+		Application.RunFrame(Frame);
 		Application.RunFrame(Frame);
 		return true;
 	}

@@ -19,7 +19,6 @@ public class BossTests {
 		Assert.Contains("Killed by the boss", Play.Texts());
 		Assert.DoesNotContain("You Died", Play.Texts());
 		Host.Click("deathContinue");
-		Host.Wait(Host.Frame);
 		Assert.Contains("Cost to Upgrade: 10", Play.Texts());
 	}
 
@@ -32,7 +31,6 @@ public class BossTests {
 		Assert.Equal(y + 350, Play.Game.charlie.transform.position.y);
 		Assert.False(Play.Game.endSet);
 		Host.Click("winContinue");
-		Host.Wait(Host.Frame);
 		Assert.Contains("Cost to Upgrade: 10", Play.Texts());
 		Host.Click("storeContinue");
 		Host.Click("upgradeContinue");

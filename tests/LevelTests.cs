@@ -196,10 +196,8 @@ public class LevelTests {
 		Assert.DoesNotContain("Killed by the boss", Play.Texts());
 		Assert.Equal(2, output.ToString().Split("ExternalCall kongregate.stats.submit").Length - 1);
 		Host.Click("deathContinue");
-		Host.Wait(Host.Frame);
 		Assert.Contains("Cost to Upgrade: 10", Play.Texts());
 		Host.Click("storeContinue");
-		Host.Wait(Host.Frame);
 		Assert.Contains("Available Upgrades: NONE", Play.Texts());
 		Host.Click("upgradeContinue");
 		Assert.Equal("startMenu", Application.loadedLevelName);
