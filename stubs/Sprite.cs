@@ -3,7 +3,7 @@
 using UnityEngine;
 
 public class Sprite : MonoBehaviour {
-	public float animationLength = 0.5f;
+	const float animationLength = 0.5f;
 	public string animation;
 	public Color color = Color.white;
 	public Vector2 lowerLeftPixel;

@@ -6,7 +6,7 @@ using System.Linq;
 namespace UnityEngine {
 	public class Camera : Behaviour {
 		public float depth;
-		public Rect rect = new Rect(0, 0, 1, 1);
+		public Rect rect = new Rect { width = 1, height = 1 };
 
 		// The active camera whose object is tagged MainCamera.
 		public static Camera mainCamera {
@@ -48,13 +48,12 @@ namespace UnityEngine {
 		}
 	}
 
-	public class Texture : Object { }
-	public class Texture2D : Texture { }
+	public class Texture2D : Object { }
 	public class AudioClip : Object { }
 
 	public class Material : Object {
 		public Color color;
-		public Texture mainTexture;
+		public Texture2D mainTexture;
 		Dictionary<string, float> floats = new Dictionary<string, float>();
 		public void SetFloat(string property, float value) { floats[property] = value; }
 		public float GetFloat(string property) { float v; floats.TryGetValue(property, out v); return v; }
