@@ -307,9 +307,8 @@ public class GameScript : MonoBehaviour {
 			}
 			
 			
-			// Arrival is tested against tMoveTo, not moveTo, so the reset depends on the exit
-			// target landing on tMoveTo.
-			if(levelTitle.transform.position == tMoveTo && titleStep)
+			// Once the exit slide reaches its target the title goes back to its start position.
+			if(levelTitle.transform.position == moveTo && titleStep)
 			{
 				
 				levelTitle.transform.position = levelTitlePos;
@@ -659,7 +658,12 @@ public class GameScript : MonoBehaviour {
 			charlie.GetComponent<Charlie>().tigerBlood = charlie.GetComponent<Charlie>().maxHealth;
 			
 			charlie.GetComponent<Charlie>().numBlood --;
+			Destroy(curMode.GetComponent<pulseSelect>());
+			curMode.GetComponent<Sprite>().SetColor(Color.white);
+			
 			curWeap = 0;
+			curMode = macheteButton;
+			curMode.AddComponent<pulseSelect>();
 			
 			charlie.GetComponent<Charlie>().isAttacking = true;
 			charlie.GetComponent<Sprite>().PlayAnim("TigerBlood");
@@ -677,7 +681,14 @@ public class GameScript : MonoBehaviour {
 			// Selected mode falls back to the blade when the last item is thrown.
 			charlie.GetComponent<Charlie>().numDrug --;
 			if( charlie.GetComponent<Charlie>().numDrug <= 0 )
+			{
+				Destroy(curMode.GetComponent<pulseSelect>());
+				curMode.GetComponent<Sprite>().SetColor(Color.white);
+				
 				curWeap = 0;
+				curMode = macheteButton;
+				curMode.AddComponent<pulseSelect>();
+			}
 			
 			
 			charlie.GetComponent<Charlie>().isAttacking = true;

@@ -34,7 +34,7 @@ public class LevelTests {
 		Assert.Contains("Level 1", Play.Texts());
 		Host.Wait(2);
 		Assert.DoesNotContain("Level 1", Play.Texts());
-		Assert.Equal(1340, Game.levelTitle.transform.position.x);
+		Assert.Equal(-700, Game.levelTitle.transform.position.x);
 		Assert.Equal(-150, Game.enemyGroup.transform.position.x - enemies, 1);
 		Assert.Equal(-180, Game.tigers.transform.position.x - tigers, 1);
 		Assert.Equal(10, Game.scrollCam.transform.position.x - background, 1);
@@ -97,6 +97,8 @@ public class LevelTests {
 		Assert.NotNull(Game.drugButton.GetComponent<pulseSelect>());
 		Assert.Null(Game.macheteButton.GetComponent<pulseSelect>());
 		Host.Press("Attack");
+		Assert.Null(Game.drugButton.GetComponent<pulseSelect>());
+		Assert.NotNull(Game.macheteButton.GetComponent<pulseSelect>());
 		Play.Until(() => nearest == null, 2);
 		Assert.Equal(50, Game.points);
 		Play.Until(() => Hero.tigerBlood < 100);
@@ -104,6 +106,8 @@ public class LevelTests {
 		Host.Press("Attack");
 		Assert.Equal(100, Hero.tigerBlood);
 		Assert.Equal(0, Hero.numBlood);
+		Assert.Null(Game.bloodButton.GetComponent<pulseSelect>());
+		Assert.NotNull(Game.macheteButton.GetComponent<pulseSelect>());
 		Assert.Equal("health 100%", Play.Texts().Last());
 	}
 
