@@ -25,9 +25,9 @@ public class TigerDrop : MonoBehaviour {
 		// Collected when it becomes the current target: shows a ticker and adds one blood unless
 		// numBlood has reached maxInventory. Then it plays the success clip and destroys itself.
 		if(Camera.mainCamera.GetComponent<GameScript>().curTarg == this.gameObject.transform) {
-			GameObject dam = (GameObject)Instantiate(Camera.mainCamera.GetComponent<GameScript>().expTicker, new Vector3(this.gameObject.transform.position.x,
+			GameObject expText = (GameObject)Instantiate(Camera.mainCamera.GetComponent<GameScript>().expTicker, new Vector3(this.gameObject.transform.position.x,
 				this.gameObject.transform.position.y,this.gameObject.transform.position.z), Quaternion.identity);
-			dam.GetComponent<DamageTicker>().setString("NOM NOMS!!!");
+			expText.GetComponent<DamageTicker>().setString("NOM NOMS!!!");
 			if(Camera.mainCamera.GetComponent<GameScript>().charlie.GetComponent<Charlie>().numBlood < 
 				Camera.mainCamera.GetComponent<GameScript>().charlie.GetComponent<Charlie>().maxInventory) {
 			Camera.mainCamera.GetComponent<GameScript>().charlie.GetComponent<Charlie>().numBlood++;
@@ -36,7 +36,7 @@ public class TigerDrop : MonoBehaviour {
 			Camera.mainCamera.GetComponent<GameScript>().SoundHelper.GetComponent<AudioSource>().Play();
 			
 			// The ticker is started only after its text is set.
-			dam.GetComponent<DamageTicker>().start = true;
+			expText.GetComponent<DamageTicker>().start = true;
 			Destroy(this.gameObject);
 		}
 	}

@@ -5,8 +5,8 @@ public class pulseText : MonoBehaviour {
     public bool upPulse;
 	// Use this for initialization
 	void Start () {
-        TextMesh mySprite = transform.GetComponent<TextMesh>();
-        mySprite.font.material.color = Color.red;
+        TextMesh myText = transform.GetComponent<TextMesh>();
+        myText.font.material.color = Color.red;
 	}
 	
 	// Update is called once per frame
@@ -24,7 +24,7 @@ public class pulseText : MonoBehaviour {
                 upPulse = false;
             }
         }
-        TextMesh mySpritea = transform.GetComponent<TextMesh>();
-        mySpritea.font.material.color = col;
+        TextMesh myText = transform.GetComponent<TextMesh>();
+        myText.font.material.color = col;
 	}
 }
