@@ -22,8 +22,8 @@ public class Charlie : MonoBehaviour {
 	void Start () {
         // Inventory is split evenly between the two item types, e.g. 5 gives 2 each; below 2 both
         // are forced to 1.
-        numBlood = (int)(PlayerPrefs.GetInt("Inventory") / 2);
-        numDrug = (int)(PlayerPrefs.GetInt("Inventory") / 2);
+        numBlood = PlayerPrefs.GetInt("Inventory") / 2;
+        numDrug = PlayerPrefs.GetInt("Inventory") / 2;
         if (numBlood == 0)
         {
             numBlood = 1;

@@ -759,8 +759,7 @@ public class GameScript : MonoBehaviour {
 			
 			// Integer Range excludes the upper bound, so 1 to 3 picks one of the three swing
 			// sounds.
-			int x2 = UnityEngine.Random.Range(1,4);
-			switch(x2)
+			switch(UnityEngine.Random.Range(1,4))
 			{
 				case 1:
 					SoundHelper.GetComponent<AudioSource>().clip = machete1;

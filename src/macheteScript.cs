@@ -68,7 +68,7 @@ public class macheteScript : MonoBehaviour {
                 s = "Ridiculous";
                 break;
         }
-        rating.text = string.Empty + s;
+        rating.text = s;
         // Level 9 has cost 1000000 as a sentinel meaning no further upgrade.
         if(curCost != 1000000){
             upgradeCost.text = "Cost to Upgrade: " + curCost;
