@@ -88,7 +88,7 @@ namespace UnityEngine {
 			var g = new GameObject(name) { tag = tag, active = active };
 			g.transform = (Transform)transform.MemberwiseClone();
 			g.transform.gameObject = g;
-			g.transform.up = parent;
+			g.transform.parentTransform = parent;
 			map[this] = g;
 			map[transform] = g.transform;
 			foreach (var c in components) {
@@ -127,22 +127,22 @@ namespace UnityEngine {
 
 	// A child's position follows its parent's.
 	public class Transform : Component {
-		internal Transform up;
-		internal Vector3 local;
+		internal Transform parentTransform;
+		internal Vector3 localPosition;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 		public Vector3 eulerAngles;
 
 		public Vector3 position {
-			get { return up == null ? local : up.position + local; }
-			set { local = up == null ? value : value - up.position; }
+			get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
+			set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
 		}
 		public Transform parent {
-			get { return up; }
-			set { var p = position; up = value; position = p; }
+			get { return parentTransform; }
+			set { var p = position; parentTransform = value; position = p; }
 		}
 		public Vector3 lossyScale {
 			get {
-				var s = up == null ? new Vector3(1, 1, 1) : up.lossyScale;
+				var s = parentTransform == null ? new Vector3(1, 1, 1) : parentTransform.lossyScale;
 				return new Vector3(s.x * localScale.x, s.y * localScale.y, s.z * localScale.z);
 			}
 		}
